@@ -611,6 +611,7 @@ public class CarParkGameRule : MonoBehaviour
 
     public void OnNextLevel()
     {
+        TimeManager.scale = 1;
         // When there is no next level the game returns to the cover; otherwise it moves the saved
         // level on and opens the garage.
         if (Main.Sington().GetNowLevelData(Main.Sington().GetUserData().nowlevel + 1) == null)

@@ -1,0 +1,4 @@
+public enum HeadlightState
+{
+    None = 0,
+}

@@ -1,0 +1,4 @@
+public enum WarningFlag
+{
+    None = 0,
+}
