@@ -36,12 +36,7 @@ public static class Program
     static object Argument(string s)
     {
         bool flag;
-        int whole;
-        if (bool.TryParse(s, out flag))
-            return flag;
-        if (int.TryParse(s, NumberStyles.Integer, CultureInfo.InvariantCulture, out whole))
-            return whole;
-        return s;
+        return bool.TryParse(s, out flag) ? flag : (object)s;
     }
 
     public static void Execute(string line)
