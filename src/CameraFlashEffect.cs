@@ -26,6 +26,11 @@ public class CameraFlashEffect : MonoBehaviour
 	}
 
 	[ContextMenu("Test")]
+	private void Test()
+	{
+		ShowEffect(effects[Random.Range(0, effects.Length)]);
+	}
+
 	private void ShowEffect(Transform target)
 	{
 		// A target that is still animating is skipped rather than restarted.

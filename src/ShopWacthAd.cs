@@ -58,8 +58,8 @@ public class ShopWacthAd : ZallalinComponent
 		}
 		if (wait)
 		{
-			// Seconds left, counted as day-of-year * 86400 plus the time of day.
-			float num = (float)(lastTime - (double)(DateTime.Now.DayOfYear * 86400 + DateTime.Now.TimeOfDay.TotalSeconds));
+			// Seconds left, counted in the clock's seconds since year 1, so a new year does not reset the count.
+			float num = (float)(lastTime - DateTime.Now.Ticks / (double)TimeSpan.TicksPerSecond);
 			// Shown in whole minutes rounded up; 61 s left shows 2.
 			int num2 = (int)Mathf.Ceil(num / 60f);
 			text.text = string.Empty + num2;
@@ -94,7 +94,7 @@ public class ShopWacthAd : ZallalinComponent
 		Debug.Log(base.gameObject.name + "OnUnityVideoAdCompleted -> Add Coin Count :" + coinCount);
 		ChangeCoin(coinCount);
 		// The deadline is now plus 600 s.
-		PlayerPrefs.SetString("LastReTime", (DateTime.Now.DayOfYear * 86400 + DateTime.Now.TimeOfDay.TotalSeconds + 600.0).ToString());
+		PlayerPrefs.SetString("LastReTime", (DateTime.Now.Ticks / (double)TimeSpan.TicksPerSecond + 600.0).ToString());
 		PlayerPrefs.SetInt("CanWatchTimes", PlayerPrefs.GetInt("CanWatchTimes", 0) + 1);
 		// Every third completed ad starts the cooldown and resets the counter.
 		if (PlayerPrefs.GetInt("CanWatchTimes", 0) >= 3)

@@ -66,6 +66,13 @@ public class MenuTests : GameTest
         Do("load Shop", "wait 0.1");
         Assert.Equal(1, PlayerPrefs.GetInt("CanWatch", 1));
         Assert.True(Shown("WatchAd"));
+
+        // A cooldown started in the last minutes of last year has ended in the new year.
+        var yearEnd = new System.DateTime(System.DateTime.Now.Year - 1, 12, 31, 23, 55, 0);
+        PlayerPrefs.SetString("LastReTime", (yearEnd.Ticks / (double)System.TimeSpan.TicksPerSecond + 600.0).ToString());
+        PlayerPrefs.SetInt("CanWatch", 0);
+        Do("load Shop", "wait 0.1");
+        Assert.True(Shown("WatchAd"));
     }
 
     [Fact]
