@@ -17,7 +17,7 @@ public class CameraTouchCtrl : MonoBehaviour
 		NotificationCenter.DefaultCenter.AddObserver(this, "ResetCamera");
 		// Scaled to screen width so one drag turns the camera by a similar amount on any device;
 		// at 640 px wide the speed doubles.
-		speed = 1280f / (float)Screen.width * speed;
+		speed = 1280f / Screen.width * speed;
 	}
 
 	private void ResetCamera(NotificationCenter.Notification note)
@@ -43,6 +43,6 @@ public class CameraTouchCtrl : MonoBehaviour
 		}
 		// Eases toward the target angle each frame.
 		nowAngle = Vector3.Lerp(nowAngle, angle, 5f * Time.deltaTime);
-		base.transform.eulerAngles = nowAngle;
+		transform.eulerAngles = nowAngle;
 	}
 }

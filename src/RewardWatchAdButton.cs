@@ -115,7 +115,7 @@ public class RewardWatchAdButton : ZallalinComponent
 
 	public void OnClickNoAvailableVideo()
 	{
-		InfoWindowsCtrl.AddInfo(base.gameObject, "Please check your internet connection");
+		InfoWindowsCtrl.AddInfo(gameObject, "Please check your internet connection");
 	}
 
 	public override void OnUnityVideoAdCompleted()

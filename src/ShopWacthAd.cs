@@ -91,7 +91,7 @@ public class ShopWacthAd : ZallalinComponent
 	public override void OnUnityVideoAdCompleted()
 	{
 		GoogleAnalyticsV4.instance.LogEvent("Watch Free Coin Ad", "Coin Count :" + coinCount + " --> Time : " + Time.time, "money", 0L);
-		Debug.Log(base.gameObject.name + "OnUnityVideoAdCompleted -> Add Coin Count :" + coinCount);
+		Debug.Log(gameObject.name + "OnUnityVideoAdCompleted -> Add Coin Count :" + coinCount);
 		ChangeCoin(coinCount);
 		// The deadline is now plus 600 s.
 		PlayerPrefs.SetString("LastReTime", (DateTime.Now.Ticks / (double)TimeSpan.TicksPerSecond + 600.0).ToString());

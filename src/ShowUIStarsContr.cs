@@ -22,7 +22,7 @@ public class ShowUIStarsContr : MonoBehaviour
 	public void Start()
 	{
 		// Every bar position and fill divides by totalTime, so the level Time must be non-zero.
-		totalTime = (float)Main.Sington().GetNowLevelData(carParkGameRule.level).Time;
+		totalTime = Main.Sington().GetNowLevelData(carParkGameRule.level).Time;
 		FreshStar();
 	}
 
@@ -39,9 +39,9 @@ public class ShowUIStarsContr : MonoBehaviour
 	{
 		// Each threshold is placed along the bar in proportion to totalTime. With g3st 30 of 60
 		// and a 400 px span, the mark sits at 200.
-		float num = (float)Main.Sington().GetNowLevelData(carParkGameRule.level).g3st / totalTime * (startPoint.anchoredPosition.x - endPoint.anchoredPosition.x);
-		float num2 = (float)Main.Sington().GetNowLevelData(carParkGameRule.level).g2st / totalTime * (startPoint.anchoredPosition.x - endPoint.anchoredPosition.x);
-		float num3 = (float)Main.Sington().GetNowLevelData(carParkGameRule.level).g1st / totalTime * (startPoint.anchoredPosition.x - endPoint.anchoredPosition.x);
+		float num = Main.Sington().GetNowLevelData(carParkGameRule.level).g3st / totalTime * (startPoint.anchoredPosition.x - endPoint.anchoredPosition.x);
+		float num2 = Main.Sington().GetNowLevelData(carParkGameRule.level).g2st / totalTime * (startPoint.anchoredPosition.x - endPoint.anchoredPosition.x);
+		float num3 = Main.Sington().GetNowLevelData(carParkGameRule.level).g1st / totalTime * (startPoint.anchoredPosition.x - endPoint.anchoredPosition.x);
 		// Stars[0] marks g1st and Stars[2] marks g3st.
 		Stars[0].rectTransform.anchoredPosition = new Vector3(num3, Stars[0].rectTransform.anchoredPosition.y);
 		Stars[1].rectTransform.anchoredPosition = new Vector3(num2, Stars[1].rectTransform.anchoredPosition.y);
@@ -53,17 +53,17 @@ public class ShowUIStarsContr : MonoBehaviour
 		timeFillImage.fillAmount = carParkGameRule.time / totalTime;
 		// Each star tween plays once, when time first drops below its threshold; the flags are
 		// never reset here.
-		if (carParkGameRule.time < (float)Main.Sington().GetNowLevelData(carParkGameRule.level).g3st && showStarFlag[2])
+		if (carParkGameRule.time < Main.Sington().GetNowLevelData(carParkGameRule.level).g3st && showStarFlag[2])
 		{
 			UITween.ShowTween("ShowStar3");
 			showStarFlag[2] = false;
 		}
-		if (carParkGameRule.time < (float)Main.Sington().GetNowLevelData(carParkGameRule.level).g2st && showStarFlag[1])
+		if (carParkGameRule.time < Main.Sington().GetNowLevelData(carParkGameRule.level).g2st && showStarFlag[1])
 		{
 			UITween.ShowTween("ShowStar2");
 			showStarFlag[1] = false;
 		}
-		if (carParkGameRule.time < (float)Main.Sington().GetNowLevelData(carParkGameRule.level).g1st && showStarFlag[0])
+		if (carParkGameRule.time < Main.Sington().GetNowLevelData(carParkGameRule.level).g1st && showStarFlag[0])
 		{
 			UITween.ShowTween("ShowStar1");
 			showStarFlag[0] = false;

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -29,10 +28,10 @@ public class WatchAdToUnlockItem : ZallalinComponent
 
 	public void OnBuy()
 	{
-		Debug.Log(base.gameObject.name);
+		Debug.Log(gameObject.name);
 		// SendMessage calls by method name, so messTarget needs a method called buyFunction.
 		messTarget.SendMessage(buyFunction);
-		UnityEngine.Object.Destroy(base.gameObject);
+		Destroy(gameObject);
 	}
 
 	private void Update()
@@ -59,7 +58,7 @@ public class WatchAdToUnlockItem : ZallalinComponent
 			}
 			else
 			{
-				InfoWindowsCtrl.AddInfo(base.gameObject, "No Ad Available PLEASE CHECK YOUR INTERNET CONNECTION.");
+				InfoWindowsCtrl.AddInfo(gameObject, "No Ad Available PLEASE CHECK YOUR INTERNET CONNECTION.");
 			}
 		}
 	}
@@ -69,22 +68,22 @@ public class WatchAdToUnlockItem : ZallalinComponent
 		// The window is destroyed right after the reward message, so each window grants the reward
 		// once.
 		messTarget.SendMessage(watchadFunction);
-		UnityEngine.Object.Destroy(base.gameObject);
+		Destroy(gameObject);
 	}
 
 	public void Close()
 	{
-		UnityEngine.Object.Destroy(base.gameObject);
+		Destroy(gameObject);
 	}
 
 	public static void AddInfo(GameObject target, string info, string itemtext = "", string buyFunction = "", string watchadFunction = "")
 	{
 		if (sington != null)
 		{
-			UnityEngine.Object.Destroy(sington.gameObject);
+			Destroy(sington.gameObject);
 		}
 		// Needs a WatchAdToUnlockItem prefab under Resources and a scene object named FWindow.
-		sington = ((GameObject)UnityEngine.Object.Instantiate(Resources.Load("WatchAdToUnlockItem"))).GetComponent<WatchAdToUnlockItem>();
+		sington = ((GameObject)Instantiate(Resources.Load("WatchAdToUnlockItem"))).GetComponent<WatchAdToUnlockItem>();
 		sington.transform.parent = GameObject.Find("FWindow").transform;
 		// Setting the parent keeps the world scale, so the local scale is reset afterwards.
 		sington.transform.localScale = Vector3.one;
