@@ -238,18 +238,18 @@ public class CarParkGameRule : MonoBehaviour
         followCamera.ChangeCameraByNameWithFade("StartCamera3", 0.5f, 0.1f);
 
         yield return new WaitForSeconds(4.5f);
-        StartCoroutine(StarRacing());
+        StartCoroutine(StartRacing());
     }
 
     public void SkipOpenning()
     {
-        // Stopping the intro before StarRacing keeps StarRacing from being started a second time
+        // Stopping the intro before StartRacing keeps StartRacing from being started a second time
         // by the intro's own end.
         StopCoroutine("CameraDeal");
-        StartCoroutine(StarRacing());
+        StartCoroutine(StartRacing());
     }
 
-    IEnumerator StarRacing()
+    IEnumerator StartRacing()
     {
         UITween.SetTweenShow("SkipButton");
 
@@ -488,14 +488,14 @@ public class CarParkGameRule : MonoBehaviour
             starcount++;
         }
 
-        int e = 0;
-        int ec = 0;
+        int starBonus = 0;
+        int newStars = 0;
         // Only stars above the stored best earn coins. For example, a best of 1 and a new result
-        // of 3 with money 50 gives ec = 2 and e = 100.
+        // of 3 with money 50 gives newStars = 2 and starBonus = 100.
         if (starcount > Main.Sington().GetNowLevelData(Main.Sington().GetUserData().nowlevel).nowStars)
         {
-            ec = starcount - Main.Sington().GetNowLevelData(Main.Sington().GetUserData().nowlevel).nowStars;
-            e = (starcount - Main.Sington().GetNowLevelData(Main.Sington().GetUserData().nowlevel).nowStars) *
+            newStars = starcount - Main.Sington().GetNowLevelData(Main.Sington().GetUserData().nowlevel).nowStars;
+            starBonus = (starcount - Main.Sington().GetNowLevelData(Main.Sington().GetUserData().nowlevel).nowStars) *
                      Main.Sington().GetNowLevelData(level).money;
             Main.Sington().GetNowLevelData(Main.Sington().GetUserData().nowlevel).nowStars = starcount;
         }
@@ -506,13 +506,13 @@ public class CarParkGameRule : MonoBehaviour
             nextLevelData.isunlcok = true;
         }
         uiCtrl.SetWinInfo(
-            "x" + ec, "x" + Main.Sington().GetNowLevelData(level).money,
-            e, "x" + (int)time + "s", "x0.1",
+            "x" + newStars, "x" + Main.Sington().GetNowLevelData(level).money,
+            starBonus, "x" + (int)time + "s", "x0.1",
             (int)(time * 0.1f), "x" + GetCurrentInCarDancePeople().ToString(), "x" + goodRewardRation,
             GetCurrentInCarDancePeople() * goodRewardRation);
         // The time bonus goes to the win screen but is not added to money. Only star coins plus
         // passengers times goodRewardRation are added.
-        Main.Sington().GetUserData().money += e + GetCurrentInCarDancePeople() * goodRewardRation;
+        Main.Sington().GetUserData().money += starBonus + GetCurrentInCarDancePeople() * goodRewardRation;
 
         DOVirtual.DelayedCall(showDelay, () => UITween.ShowTween("winOver"));
 

@@ -151,9 +151,9 @@ public class CarParkUICtrl : MonoBehaviour
     void FreashTime()
     {
         // Time in seconds becomes mm:ss, e.g. 125.7 gives "02:05".
-        int s = (int)(gameRule.time / 60);
-        int ss = (int)(gameRule.time - s * 60);
-        gameTimeText.text = s.ToString("00") + ":" + ss.ToString("00");
+        int minutes = (int)(gameRule.time / 60);
+        int seconds = (int)(gameRule.time - minutes * 60);
+        gameTimeText.text = minutes.ToString("00") + ":" + seconds.ToString("00");
     }
 
     public void FreshSpeed()

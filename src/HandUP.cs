@@ -4,7 +4,7 @@ public class HandUP : MonoBehaviour
 {
 	public DancePeople[] person;
 
-	public int aa;
+	public int handUpCount;
 
 	public bool HandUpFlag = true;
 
@@ -15,9 +15,8 @@ public class HandUP : MonoBehaviour
 			person = GetComponentsInChildren<DancePeople>();
 			// The integer upper bound is exclusive, so between one and all dancers raise their
 			// hands.
-			int num = Random.Range(1, person.Length + 1);
-			aa = num;
-			for (int i = 0; i < num; i++)
+			handUpCount = Random.Range(1, person.Length + 1);
+			for (int i = 0; i < handUpCount; i++)
 			{
 				person[i].HandUp();
 			}

@@ -59,11 +59,11 @@ public class ShopWacthAd : ZallalinComponent
 		if (wait)
 		{
 			// Seconds left, counted in the clock's seconds since year 1, so a new year does not reset the count.
-			float num = (float)(lastTime - DateTime.Now.Ticks / (double)TimeSpan.TicksPerSecond);
+			float secondsLeft = (float)(lastTime - DateTime.Now.Ticks / (double)TimeSpan.TicksPerSecond);
 			// Shown in whole minutes rounded up; 61 s left shows 2.
-			int num2 = (int)Mathf.Ceil(num / 60f);
-			text.text = string.Empty + num2;
-			if (num <= 0f)
+			int minutesLeft = (int)Mathf.Ceil(secondsLeft / 60f);
+			text.text = minutesLeft.ToString();
+			if (secondsLeft <= 0f)
 			{
 				wait = false;
 				PlayerPrefs.SetInt("CanWatch", 1);

@@ -39,13 +39,13 @@ public class ShowUIStarsContr : MonoBehaviour
 	{
 		// Each threshold is placed along the bar in proportion to totalTime. With g3st 30 of 60
 		// and a 400 px span, the mark sits at 200.
-		float num = Main.Sington().GetNowLevelData(carParkGameRule.level).g3st / totalTime * (startPoint.anchoredPosition.x - endPoint.anchoredPosition.x);
-		float num2 = Main.Sington().GetNowLevelData(carParkGameRule.level).g2st / totalTime * (startPoint.anchoredPosition.x - endPoint.anchoredPosition.x);
-		float num3 = Main.Sington().GetNowLevelData(carParkGameRule.level).g1st / totalTime * (startPoint.anchoredPosition.x - endPoint.anchoredPosition.x);
+		float star3X = Main.Sington().GetNowLevelData(carParkGameRule.level).g3st / totalTime * (startPoint.anchoredPosition.x - endPoint.anchoredPosition.x);
+		float star2X = Main.Sington().GetNowLevelData(carParkGameRule.level).g2st / totalTime * (startPoint.anchoredPosition.x - endPoint.anchoredPosition.x);
+		float star1X = Main.Sington().GetNowLevelData(carParkGameRule.level).g1st / totalTime * (startPoint.anchoredPosition.x - endPoint.anchoredPosition.x);
 		// Stars[0] marks g1st and Stars[2] marks g3st.
-		Stars[0].rectTransform.anchoredPosition = new Vector3(num3, Stars[0].rectTransform.anchoredPosition.y);
-		Stars[1].rectTransform.anchoredPosition = new Vector3(num2, Stars[1].rectTransform.anchoredPosition.y);
-		Stars[2].rectTransform.anchoredPosition = new Vector3(num, Stars[2].rectTransform.anchoredPosition.y);
+		Stars[0].rectTransform.anchoredPosition = new Vector3(star1X, Stars[0].rectTransform.anchoredPosition.y);
+		Stars[1].rectTransform.anchoredPosition = new Vector3(star2X, Stars[1].rectTransform.anchoredPosition.y);
+		Stars[2].rectTransform.anchoredPosition = new Vector3(star3X, Stars[2].rectTransform.anchoredPosition.y);
 	}
 
 	public void FreshTime()

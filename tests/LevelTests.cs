@@ -151,8 +151,8 @@ public class LevelTests : GameTest
         var handUp = Get<HandUP>("Dancers");
         Do("trigger Dancers Player enter", "trigger Dancers Player enter");
         var raised = handUp.person.Count(p => p.GetComponent<Animator>().triggers.Count > 0);
-        Assert.InRange(handUp.aa, 1, 4);
-        Assert.Equal(handUp.aa, raised);
+        Assert.InRange(handUp.handUpCount, 1, 4);
+        Assert.Equal(handUp.handUpCount, raised);
         Do("trigger Dancers Player exit");
         Assert.True(handUp.HandUpFlag);
 
